@@ -1,0 +1,42 @@
+// Loads SampleScene from example/ as the start does, holds keys and steps frames through the stand-in engine.
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Game
+{
+    public static readonly string prefsPath = Path.GetTempFileName();
+
+    // A fresh program: time from 0, no saved high score
+    public static GeneralScript Start()
+    {
+        File.Delete(prefsPath);
+        Time.time = 0;
+        return Load();
+    }
+
+    public static GeneralScript Load()
+    {
+        PlayerPrefs.path = prefsPath;
+        SceneManager.Register("SampleScene", SampleScene.Build);
+        SceneManager.LoadScene("SampleScene");
+        Frames(1);
+        return Camera.main.GetComponent<GeneralScript>();
+    }
+
+    public static void Frames(int frames, params string[] keys)
+    {
+        Input.SetKeys(keys);
+        for (int i = 0; i < frames; i++)
+        {
+            Engine.Step();
+        }
+    }
+
+    public static GameObject[] All(string tag) => GameObject.FindGameObjectsWithTag(tag);
+
+    public static Transform Ship => GameObject.FindGameObjectWithTag("Player").transform;
+}
