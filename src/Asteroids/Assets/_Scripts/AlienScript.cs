@@ -12,7 +12,7 @@ public class AlienScript : MonoBehaviour
     {
         rocket = GameObject.FindGameObjectWithTag("Player").transform; // The player's Transform to follow
         Instantiate(alienBullet, transform.position, transform.rotation); //Fire at start
-        lastFireTime = 0;
+        lastFireTime = Time.time; //the bullet fired at start is the last one fired
         fireRate = 3;
     }
 
