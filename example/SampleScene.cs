@@ -19,7 +19,7 @@ public static class SampleScene
         rocket.rocketMove = new Sprite { name = "rocketMove" };
         rocket.bullet = MakePrefab<BulletScript>("Bullet", 1).transform;
         Rigidbody2D body = player.AddComponent<Rigidbody2D>();
-        body.drag = 1;
+        body.drag = 2;
         player.AddComponent<BoxCollider2D>();
         player.AddComponent<PolygonCollider2D>().size = new Vector2(0.8f, 0.8f); // the hit box, as RocketScript turns the box off
         player.AddComponent<ConstantForce2D>();

@@ -67,6 +67,7 @@ namespace UnityEngine
         // Stand-in's: runs one frame
         public static void Step()
         {
+            // a scene asked for during the last frame is built at its end, before this one
             if (SceneManager.loading != null)
             {
                 scene.Clear();
