@@ -38,5 +38,26 @@ public static class Game
 
     public static GameObject[] All(string tag) => GameObject.FindGameObjectsWithTag(tag);
 
+    public static void Clear(string tag)
+    {
+        foreach (GameObject found in All(tag))
+        {
+            Object.Destroy(found);
+        }
+    }
+
+    public static GameObject KeepOneAsteroid(Vector3 at)
+    {
+        GameObject[] asteroids = All("Asteroid");
+        for (int i = 1; i < asteroids.Length; i++)
+        {
+            Object.Destroy(asteroids[i]);
+        }
+        asteroids[0].transform.position = at;
+        return asteroids[0];
+    }
+
+    public static Transform AlienBullet(GeneralScript general) => general.alienObject.GetComponent<AlienScript>().alienBullet;
+
     public static Transform Ship => GameObject.FindGameObjectWithTag("Player").transform;
 }
