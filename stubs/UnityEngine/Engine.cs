@@ -101,16 +101,15 @@ namespace UnityEngine
 
         static void Physics()
         {
-            foreach (GameObject g in scene.Where(g => g.active && g.GetComponent<Rigidbody2D>() != null))
+            foreach (Rigidbody2D body in scene.Where(g => g.active).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null))
             {
-                Rigidbody2D body = g.GetComponent<Rigidbody2D>();
-                ConstantForce2D force = g.GetComponent<ConstantForce2D>();
+                ConstantForce2D force = body.GetComponent<ConstantForce2D>();
                 if (force != null)
                 {
-                    body.velocity += g.transform.rotation * force.relativeForce * (Time.deltaTime / body.mass);
+                    body.velocity += body.transform.rotation * force.relativeForce * (Time.deltaTime / body.mass);
                 }
                 body.velocity *= 1 - body.drag * Time.deltaTime;
-                g.transform.position += body.velocity * Time.deltaTime;
+                body.transform.position += body.velocity * Time.deltaTime;
             }
 
             // OnTriggerEnter2D to both objects when two enabled colliders start to overlap
