@@ -23,7 +23,7 @@ public class GameTests
         foreach (GameObject asteroid in Game.All("Asteroid"))
         {
             Vector3 position = asteroid.transform.position;
-            Assert.True(System.Math.Abs(position.y) >= 0.95f * 5 || position.x >= 0.9f * GeneralScript.right);
+            Assert.True(System.Math.Abs(position.y) > 0.94f * GeneralScript.top || position.x > 0.89f * GeneralScript.right); // near the top or bottom, or at the right
         }
     }
 

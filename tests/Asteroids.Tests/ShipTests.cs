@@ -69,6 +69,7 @@ public class ShipTests
     {
         GeneralScript general = Game.Start();
         GameObject asteroid = Game.KeepOneAsteroid(Game.Ship.position);
+        general.lastAlienSpawned = 1000; // no alien to break the asteroid
         Game.Frames(2);
         Assert.Equal(3, general.playerLives);
 
