@@ -30,7 +30,7 @@ public static class Program
             foreach (string word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
             {
                 if (int.TryParse(word, out int number)) frames = number;
-                else if (keys.ContainsKey(word)) held.Add(keys[word]);
+                else if (keys.TryGetValue(word, out string key)) held.Add(key);
                 else Console.Error.WriteLine("unknown key: " + word);
             }
             Input.SetKeys(held.ToArray());
@@ -53,7 +53,8 @@ public static class Program
         if (GameObject.Find("GameOver") != null) Console.WriteLine("GAME OVER");
         foreach (string name in new[] { "ScoreText", "HighScoreText" })
         {
-            if (GameObject.Find(name) != null) Console.WriteLine(GameObject.Find(name).GetComponent<Text>().text);
+            GameObject text = GameObject.Find(name);
+            if (text != null) Console.WriteLine(text.GetComponent<Text>().text);
         }
     }
 }

@@ -1,4 +1,6 @@
 // A stand-in for the Unity engine, not Unity: sprites and 2D physics components. Nothing is drawn.
+using System.Linq;
+
 namespace UnityEngine
 {
     public class Sprite : Object { }
@@ -15,7 +17,7 @@ namespace UnityEngine
         public float orthographicSize;
         public float aspect;
 
-        public static Camera main => System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MainCamera"), g => g.GetComponent<Camera>().enabled).GetComponent<Camera>();
+        public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").Select(g => g.GetComponent<Camera>()).First(c => c.enabled);
     }
 
     // Moved by the engine each frame: its ConstantForce2D speeds it up, its drag slows it down

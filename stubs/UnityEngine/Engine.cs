@@ -62,7 +62,7 @@ namespace UnityEngine
         internal static List<GameObject> scene = new List<GameObject>();
         static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
-        static IEnumerable<MonoBehaviour> Behaviours() => scene.Where(g => g.active).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled);
+        static IEnumerable<MonoBehaviour> Behaviours() => GameObject.Active.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled);
 
         // Stand-in's: runs one frame
         public static void Step()
@@ -101,7 +101,7 @@ namespace UnityEngine
 
         static void Physics()
         {
-            foreach (Rigidbody2D body in scene.Where(g => g.active).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null))
+            foreach (Rigidbody2D body in GameObject.Active.Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null))
             {
                 ConstantForce2D force = body.GetComponent<ConstantForce2D>();
                 if (force != null)
@@ -113,7 +113,7 @@ namespace UnityEngine
             }
 
             // OnTriggerEnter2D to both objects when two enabled colliders start to overlap
-            List<Collider2D> colliders = scene.Where(g => g.active).SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
+            List<Collider2D> colliders = GameObject.Active.SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
             HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {
@@ -121,9 +121,10 @@ namespace UnityEngine
                 {
                     Collider2D a = colliders[i], b = colliders[j];
                     Vector3 apart = a.transform.position - b.transform.position;
+                    Vector2 sizeA = a.bounds.size, sizeB = b.bounds.size;
                     if (a.gameObject == b.gameObject
-                        || Math.Abs(apart.x) * 2 >= a.bounds.size.x + b.bounds.size.x
-                        || Math.Abs(apart.y) * 2 >= a.bounds.size.y + b.bounds.size.y)
+                        || Math.Abs(apart.x) * 2 >= sizeA.x + sizeB.x
+                        || Math.Abs(apart.y) * 2 >= sizeA.y + sizeB.y)
                     {
                         continue;
                     }

@@ -72,7 +72,7 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() where T : Component => GetComponent<T>();
 
-        static IEnumerable<GameObject> Active => Engine.scene.Where(g => g.active);
+        internal static IEnumerable<GameObject> Active => Engine.scene.Where(g => g.active);
 
         public static GameObject Find(string name) => Active.FirstOrDefault(g => g.name == name);
 
