@@ -14,7 +14,7 @@ public class BulletScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.transform.Translate(12 * Time.deltaTime, 0, 0, Space.Self); // we use translate instead of just changing position, this causes it to move the way it is facing (forward) instead of right on the x axis
+        transform.Translate(12 * Time.deltaTime, 0, 0, Space.Self); // we use translate instead of just changing position, this causes it to move the way it is facing (forward) instead of right on the x axis
         Destroy(gameObject, destroyTime); // we destroy our gameObject after a certain time
 
         //When the asteroid goes of view to the right, loop it to the other side
