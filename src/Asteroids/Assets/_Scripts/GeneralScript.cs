@@ -166,7 +166,7 @@ public class GeneralScript : MonoBehaviour
             randomY = -randomY;
         }
 
-        Transform alienSpawn = Instantiate(alienObject, new Vector3(randomX, randomY), transform.rotation); //Spawn the new alien
+        Instantiate(alienObject, new Vector3(randomX, randomY), transform.rotation); //Spawn the new alien
         lastAlienSpawned = Time.time;
     }
 }

@@ -79,7 +79,7 @@ public class RocketScript : MonoBehaviour
         
         if (Input.GetButtonDown("Fire1") || Input.GetKeyDown(KeyCode.Space)) //if left click or space bar is pressed
         {
-            Transform shotBullet = Instantiate(bullet, transform.position, transform.rotation); //We instantiate a bullet object at the reference bullet object, at our object's position, and with our objects rotation
+            Instantiate(bullet, transform.position, transform.rotation); //We instantiate a bullet object at the reference bullet object, at our object's position, and with our objects rotation
         }
     }
 
